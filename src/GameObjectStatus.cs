@@ -1,0 +1,13 @@
+using UnityEngine;
+
+/// <summary>
+/// Hides its own object when FncStatus is called.
+/// </summary>
+public class GameObjectStatus : MonoBehaviour
+{
+
+    public void FncStatus()
+    {
+        this.gameObject.SetActive(false);
+    }
+}
