@@ -59,9 +59,9 @@ public GameObject loading;
         checktotalscore = false;
         for (int i = 0; i < activeVehicle.Length; i++)
         {
-            // Only the vehicle at the stored SelectedTruck index stays active. A missing key reads
-            // as 0, which keeps the first one.
-            if (i != PlayerPrefs.GetInt("SelectedTruck"))
+            // Only the vehicle selected in the shop stays active. A missing key reads as 0, which
+            // keeps the first one.
+            if (i != PlayerPrefs.GetInt(Prefs.SelectedVehicalId))
             {
                 activeVehicle[i].SetActive(false);
             }
@@ -102,6 +102,7 @@ public GameObject loading;
     public void FncComplete()
     {
         rcc.enabled = false;
+        isGameOver = true;
         // Shows the interstitial at most once for each UIScript instance.
         if (isShowAd)
         {

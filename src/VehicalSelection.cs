@@ -49,9 +49,9 @@ public class VehicalSelection : MonoBehaviour
             img_Lock.SetActive(false);
             Btn_CarNext.SetActive(true);
             Btn_Equip.SetActive(false);
+            // Only an owned vehicle is saved as selected.
+            PlayerPrefs.SetInt(Prefs.SelectedVehicalId, CurrentVehicalId);
         }
-        // The browsed vehicle is saved as selected, whether or not it is owned.
-        PlayerPrefs.SetInt(Prefs.SelectedVehicalId, CurrentVehicalId);
     }
     public void Btn_NextVehical()
     {
@@ -95,6 +95,7 @@ public class VehicalSelection : MonoBehaviour
                 int Coins = PlayerPrefs.GetInt(Prefs.Coins) - (int)Vehicals[CurrentVehicalId].GetComponent<VehicalData>().VechicalCost;
                 PlayerPrefs.SetInt(Prefs.VehicalID + Vehicals[CurrentVehicalId].GetComponent<VehicalData>().VehicalName, 1);
                 PlayerPrefs.SetInt(Prefs.Coins, Coins);
+                PlayerPrefs.SetInt(Prefs.SelectedVehicalId, CurrentVehicalId);
                 img_Lock.SetActive(false);
                 Btn_CarNext.SetActive(true);
                 Btn_Equip.SetActive(false);

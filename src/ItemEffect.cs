@@ -1,0 +1,7 @@
+/// <summary>
+/// How an item of the minimap shows.
+/// </summary>
+public enum ItemEffect
+{
+    Fade,
+}
