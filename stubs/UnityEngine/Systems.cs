@@ -92,7 +92,7 @@ namespace UnityEngine
         {
             hit = default;
             var d = direction.normalized;
-            foreach (var box in Engine.Colliders())
+            foreach (var box in Object.FindObjectsOfType<BoxCollider>())
             {
                 Vector3 min = box.min, max = box.max;
                 float near = float.NegativeInfinity, far = float.PositiveInfinity;
