@@ -12,7 +12,7 @@ namespace UnityEngine
         public static float deltaTime, timeScale = 1;
     }
 
-    public enum KeyCode { None, Escape, H }
+    public enum KeyCode { Escape, H }
 
     public static class Input
     {
@@ -219,12 +219,12 @@ namespace UnityEngine.UI
         internal override string Describe() { return interactable ? "(button)" : "(button, cannot press)"; }
     }
 
-    public class Scrollbar : Behaviour { public float value; }
+    public class Scrollbar : Behaviour { }
 }
 
 namespace UnityEngine.SceneManagement
 {
-    public struct Scene { public string name; public int buildIndex; }
+    public struct Scene { public string name; }
 
     public static class SceneManager
     {
@@ -234,7 +234,7 @@ namespace UnityEngine.SceneManagement
             if (Engine.pending < 0) Debug.Log("Scene '" + name + "' couldn't be loaded");
             return new AsyncOperation();
         }
-        public static Scene GetActiveScene() { return new Scene { name = Engine.scenes[Engine.current].name, buildIndex = Engine.current }; }
+        public static Scene GetActiveScene() { return new Scene { name = Engine.scenes[Engine.current].name }; }
     }
 }
 
