@@ -20,6 +20,7 @@ public class LevelSelection : MonoBehaviour
 	Time.timeScale = 1;
 
         AudioListener.volume = 1;
+        AudioListener.pause = false;
         unlockedLevels = PlayerPrefs.GetInt(Prefs.UnlockLevel);
         Debug.Log(unlockedLevels);
         for (int i = 0; i < levelButton.Length; i++)

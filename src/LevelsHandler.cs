@@ -33,16 +33,16 @@ public class LevelsHandler : MonoBehaviour
         for (int i = 0; i < Levels.Length; i++)
         {
             Levels[i].transform.gameObject.GetComponent<Button>().interactable = false;
-            if (PlayerPrefs.GetInt(Prefs.CurrentLevel) <= CurrentLevel)
+            if (i <= PlayerPrefs.GetInt(Prefs.CurrentLevel))
             {
-                Levels[CurrentLevel].transform.gameObject.GetComponent<Button>().interactable = true;
-                Levels[CurrentLevel].transform.gameObject.GetComponent<Image>().color = Color.red;
+                Levels[i].transform.gameObject.GetComponent<Button>().interactable = true;
+                Levels[i].transform.gameObject.GetComponent<Image>().color = Color.red;
 
             }
-            if (PlayerPrefs.GetInt(Prefs.CurrentLevel) == CurrentLevel)
+            if (PlayerPrefs.GetInt(Prefs.CurrentLevel) == i)
             {
 
-                Levels[CurrentLevel].transform.gameObject.GetComponent<Image>().color = Color.yellow;
+                Levels[i].transform.gameObject.GetComponent<Image>().color = Color.yellow;
             }
         }
     }

@@ -77,8 +77,9 @@ public class MenuHandler : MonoBehaviour
     {
         Instance = this;
         FncGetChilds();
-        // Restores normal time in case a previous scene left it paused.
+        // Restores normal time and sound in case a previous scene left them paused.
         Time.timeScale = 1;
+        AudioListener.pause = false;
     }
     void Start()
     {

@@ -51,6 +51,8 @@ public GameObject loading;
         // Time starts frozen behind the objective panel; BtnOk sets timeScale back to 1 and turns
         // the vehicle on.
         Time.timeScale = 0;
+        // A failed, paused or finished level leaves the sound paused, so a new one starts it again.
+        AudioListener.pause = false;
         scoreCheck = false;
         isGamePuased = false;
         isGameOver = false;

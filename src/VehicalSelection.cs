@@ -55,7 +55,7 @@ public class VehicalSelection : MonoBehaviour
     }
     public void Btn_NextVehical()
     {
-        if (CurrentVehicalId <= Vehicals.Length)
+        if (CurrentVehicalId < Vehicals.Length - 1)
         {
             CurrentVehicalId++;
             FncActiveVehical();

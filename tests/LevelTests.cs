@@ -52,16 +52,16 @@ public class LevelTests
         Assert.DoesNotContain("RCCCarControllerV2 off", s[8]);
         Assert.Contains("pnl_LevelSelection", s[10]);
         Assert.Contains("Loading", s[10]);
-        Assert.Contains("== LevelSelection", s[11]);
+        Assert.Contains("== LevelSelection  timeScale 1\n", s[11]);
     }
 
     [Fact]
     public void PauseRestartsOrLeavesForTheMenu()
     {
         var s = Level("click BtnOk", "click Btn_Paused", "click Btn_Restart", "click BtnOk", "click Btn_Paused", "click Btn_MainMenu");
-        Assert.Contains("== GamePlay  timeScale 0", s[6]);
+        Assert.Contains("== GamePlay  timeScale 0\n", s[6]);
         Assert.Contains("Objective", s[6]);
-        Assert.Contains("== MainMenu", s[9]);
+        Assert.Contains("== MainMenu  timeScale 1\n", s[9]);
     }
 
     [Fact]
