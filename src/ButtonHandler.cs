@@ -32,8 +32,7 @@ public class ButtonHandler : MonoBehaviour
     {
         if (Btn.interactable == true)
         {
-            // Saved under the same key string as Prefs.CurrentLevel.
-            PlayerPrefs.SetInt("CurrentLevel", Btn.GetComponent<ButtonHandler>().ButtonId);
+            PlayerPrefs.SetInt(Prefs.CurrentLevel, Btn.GetComponent<ButtonHandler>().ButtonId);
             // Resets every level tint so only the chosen button stays yellow.
             for (int i = 0; i < _levelHandler.Levels.Length; i++)
             {

@@ -159,13 +159,13 @@ public class MenuHandler : MonoBehaviour
         IsClick = !IsClick;
         if (IsClick == false)
         {
-            PlayerPrefs.SetInt("Sound", 1);
+            PlayerPrefs.SetInt(Prefs.Sound, 1);
             clsImages.SoundBtnImage.sprite = clsImages.SoundOff;
             AudioHandler.Instance.FncCheckSound();
         }
         if (IsClick == true)
         {
-            PlayerPrefs.SetInt("Sound", 0);
+            PlayerPrefs.SetInt(Prefs.Sound, 0);
             clsImages.SoundBtnImage.sprite = clsImages.SoundOn;
             AudioHandler.Instance.FncCheckSound();
         }

@@ -113,16 +113,16 @@ public GameObject loading;
         }
         // The next level unlocks only when the highest unlocked level is completed; replaying an
         // earlier level changes nothing.
-        if (PlayerPrefs.GetInt("LevelToActive") == PlayerPrefs.GetInt("CurrentLevel"))
+        if (PlayerPrefs.GetInt(Prefs.UnlockLevel) == PlayerPrefs.GetInt(Prefs.CurrentLevel))
         {
-            PlayerPrefs.SetInt("LevelToActive", PlayerPrefs.GetInt("LevelToActive") + 1);
+            PlayerPrefs.SetInt(Prefs.UnlockLevel, PlayerPrefs.GetInt(Prefs.UnlockLevel) + 1);
         }
 
         int coinsToAdd = 1500;
 
 
         // Every call adds 1500 coins, including when a level is replayed.
-        PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + coinsToAdd);
+        PlayerPrefs.SetInt(Prefs.Coins, PlayerPrefs.GetInt(Prefs.Coins) + coinsToAdd);
 
         dia_success.SetActive(true);
         minimap.SetActive(false);
