@@ -32,7 +32,7 @@ public class ButtonHandler : MonoBehaviour
     {
         if (Btn.interactable == true)
         {
-            PlayerPrefs.SetInt(Prefs.CurrentLevel, Btn.GetComponent<ButtonHandler>().ButtonId);
+            PlayerPrefs.SetInt(Prefs.CurrentLevel, ButtonId);
             // Resets every level tint so only the chosen button stays yellow.
             for (int i = 0; i < _levelHandler.Levels.Length; i++)
             {

@@ -36,7 +36,7 @@ public class CowRay : MonoBehaviour
             // moves to the second cow, and this object hides itself so the trigger fires once.
             if (hit.collider.tag == "parking1")
             {
-                GameObject c = Instantiate(CowToIns, new Vector3(FirstCow.transform.position.x, FirstCow.transform.position.y, FirstCow.transform.position.z), Quaternion.identity);
+                GameObject c = Instantiate(CowToIns, FirstCow.transform.position, Quaternion.identity);
                 c.transform.parent = Trailer.transform;
                 cow2.SetActive(true);
                 PlayerPrefs.SetInt("camera",1);

@@ -37,7 +37,7 @@ public class CowRay2 : MonoBehaviour
             // The check flag and self-deactivation both stop a second spawn.
             if (hit.collider.tag == "parking2" && check == false)
             {
-                GameObject d = Instantiate(CowToIns, new Vector3(SecondCow.transform.position.x, SecondCow.transform.position.y, SecondCow.transform.position.z), Quaternion.identity);
+                GameObject d = Instantiate(CowToIns, SecondCow.transform.position, Quaternion.identity);
                 d.transform.parent = Trailer.transform;
                 // Undoes the kinematic freeze set when the player entered the park.
                 Car.GetComponent<Rigidbody>().isKinematic = false;

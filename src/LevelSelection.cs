@@ -30,7 +30,7 @@ public class LevelSelection : MonoBehaviour
                 Debug.Log("i " + i);
                 // This loop only turns buttons on; buttons past the unlocked count keep the state
                 // set in the scene.
-                levelButton[i].GetComponent<UnityEngine.UI.Button>().interactable = true;
+                levelButton[i].interactable = true;
 
                 // Each button needs an Image on its first child; the new sprite marks it as
                 // unlocked.

@@ -32,17 +32,17 @@ public class LevelsHandler : MonoBehaviour
     {
         for (int i = 0; i < Levels.Length; i++)
         {
-            Levels[i].transform.gameObject.GetComponent<Button>().interactable = false;
+            Levels[i].GetComponent<Button>().interactable = false;
             if (i <= PlayerPrefs.GetInt(Prefs.CurrentLevel))
             {
-                Levels[i].transform.gameObject.GetComponent<Button>().interactable = true;
-                Levels[i].transform.gameObject.GetComponent<Image>().color = Color.red;
+                Levels[i].GetComponent<Button>().interactable = true;
+                Levels[i].GetComponent<Image>().color = Color.red;
 
             }
             if (PlayerPrefs.GetInt(Prefs.CurrentLevel) == i)
             {
 
-                Levels[i].transform.gameObject.GetComponent<Image>().color = Color.yellow;
+                Levels[i].GetComponent<Image>().color = Color.yellow;
             }
         }
     }

@@ -89,7 +89,7 @@ public GameObject loading;
             // Dia_Failed sets isGameOver, so failure fires only once.
             if (gametime >= 0)
             {
-                gametime -= 1 * Time.deltaTime;
+                gametime -= Time.deltaTime;
             }
             else
             {

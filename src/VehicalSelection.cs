@@ -30,8 +30,8 @@ public class VehicalSelection : MonoBehaviour
         // Deactivates all vehicles and then shows the one at CurrentVehicalId.
         for (int i = 0; i < Vehicals.Length; i++)
         {
-            Vehicals[i].gameObject.SetActive(false);
-            Vehicals[CurrentVehicalId].gameObject.SetActive(true);
+            Vehicals[i].SetActive(false);
+            Vehicals[CurrentVehicalId].SetActive(true);
         }
     }
 
